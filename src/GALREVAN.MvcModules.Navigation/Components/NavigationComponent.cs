@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
 using GALREVAN.Framework.MvcModules;
+using GALREVAN.MvcModules.Navigation.Helper;
 using GALREVAN.MvcModules.Navigation.Models;
 using GALREVAN.PortalMng.Business;
 
@@ -62,8 +63,8 @@ namespace GALREVAN.MvcModules.Navigation.Components
             }
 
             model.AdminUrl = portalSetting.UserLoginPageUrl;
-            model.HeaderLogoUrl = portalSetting.LogoUrl;
-            model.FooterLogoUrl = portalSetting.FaviconUrl;
+            model.HeaderLogoUrl = HelperService.ImgUrl(portalSetting.LogoUrl);
+            model.FooterLogoUrl = HelperService.ImgUrl(portalSetting.FaviconUrl);
 
             return View(navViewModel.ViewPath, model);
         }
