@@ -39,7 +39,7 @@ namespace GALREVAN.MvcModules.Navigation
 
             var navigations = _navigationService.GetNavigationsAsync(appId, "mainNav").Result;
             navigations = navigations.Where(m => m.IsPublish == true);
-            NavgiationResultViewModel navgiationResult = new NavgiationResultViewModel();
+            NavigationResultViewModel navigationResult = new NavigationResultViewModel();
 
             if (navigations.Any())
             {
@@ -53,13 +53,13 @@ namespace GALREVAN.MvcModules.Navigation
                     Navigation = item
                 }).ToList();
 
-                navgiationResult.ParentNavigation = parentNavigation;
-                navgiationResult.ChildNavigation = childNavs;
+                navigationResult.ParentNavigations = parentNavigation;
+                navigationResult.ChildNavigations = childNavs;
             }
-            navgiationResult.AdminUrl = portalSetting.LoginPageUrl;
-            navgiationResult.HeaderLogoUrl = HelperService.ImgUrl(portalSetting.LogoUrl);
-            navgiationResult.FooterLogoUrl = HelperService.ImgUrl(portalSetting.FaviconUrl);
-            return View(viewPath, navgiationResult);
+            navigationResult.AdminUrl = portalSetting.LoginPageUrl;
+            navigationResult.HeaderLogoUrl = HelperService.ImgUrl(portalSetting.LogoUrl);
+            navigationResult.FooterLogoUrl = HelperService.ImgUrl(portalSetting.FaviconUrl);
+            return View(viewPath, navigationResult);
         }
 
     }
