@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
-using GALREVAN.Identity.Models.Models;
 using GALREVAN.MvcModules.Navigation.Helper;
 using GALREVAN.MvcModules.Navigation.Models;
 using GALREVAN.PortalMng.Business;
@@ -34,7 +33,6 @@ namespace GALREVAN.MvcModules.Navigation
             }
 
             var appId = Guid.Parse(_configuration["ApiSettings:ApplicationId"]);
-            var navQueryModel = new NavigationQueryModel();
             var portalSetting = await _portalService.GetPortalSetting(appId);
 
             var navigations = _navigationService.GetNavigationsAsync(appId, "mainNav").Result;
@@ -49,7 +47,7 @@ namespace GALREVAN.MvcModules.Navigation
 
                 var parentNavigation = parentNavs.Select(item => new ParentNav()
                 {
-                    hasChild = childNavs.Any(m => m.ParentId == item.Id),
+                    HasChild = childNavs.Any(m => m.ParentId == item.Id),
                     Navigation = item
                 }).ToList();
 
