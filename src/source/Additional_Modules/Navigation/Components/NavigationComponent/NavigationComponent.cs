@@ -37,7 +37,7 @@ namespace GALREVAN.MvcModules.Navigation
 
             var navigations = _navigationService.GetNavigationsAsync(appId, "mainNav").Result;
             navigations = navigations.Where(m => m.IsPublish == true);
-            NavigationResultViewModel navigationResult = new NavigationResultViewModel();
+            NavigationResultViewModel navgiationResult = new NavigationResultViewModel();
 
             if (navigations.Any())
             {
@@ -51,13 +51,13 @@ namespace GALREVAN.MvcModules.Navigation
                     Navigation = item
                 }).ToList();
 
-                navigationResult.ParentNavigations = parentNavigation;
-                navigationResult.ChildNavigations = childNavs;
+                navgiationResult.ParentNavigations = parentNavigation;
+                navgiationResult.ChildNavigations = childNavs;
             }
-            navigationResult.AdminUrl = portalSetting.LoginPageUrl;
-            navigationResult.HeaderLogoUrl = HelperService.ImgUrl(portalSetting.LogoUrl);
-            navigationResult.FooterLogoUrl = HelperService.ImgUrl(portalSetting.FaviconUrl);
-            return View(viewPath, navigationResult);
+            navgiationResult.AdminUrl = portalSetting.LoginPageUrl;
+            navgiationResult.HeaderLogoUrl = HelperService.ImgUrl(portalSetting.LogoUrl);
+            navgiationResult.FooterLogoUrl = HelperService.ImgUrl(portalSetting.FaviconUrl);
+            return View(viewPath, navgiationResult);
         }
 
     }
